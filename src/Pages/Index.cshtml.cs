@@ -3,10 +3,17 @@ using Microsoft.AspNetCore.Mvc.RazorPages;
 namespace TerminalClient.Pages
 {
     /// <summary>
-    /// Sets no ViewData; the page reads Minui, AppSrc, PathBase, ConnectionId, HostName, and treats
-    /// a missing Minui as false.
+    /// Sets the ViewData that the page reads; Minui is false when the query has none.
     /// </summary>
     public class IndexModel : PageModel
     {
+        public void OnGet(bool minui)
+        {
+            ViewData["Minui"] = minui;
+            ViewData["PathBase"] = Request.PathBase;
+            ViewData["AppSrc"] = Request.PathBase + "/js/Application.js";
+            ViewData["ConnectionId"] = Guid.NewGuid();
+            ViewData["HostName"] = Environment.MachineName;
+        }
     }
 }
